@@ -1,0 +1,5 @@
+public static class TagHelper
+{
+    public const string EXIT = "Exit";
+    public const string EXIT_GOROL = "ExitGorol";
+}
