@@ -6,7 +6,11 @@ using Xunit;
 
 static class Scene
 {
+    // A serialized private field, as the Inspector shows it.
+    public static FieldInfo Field(object component, string field) =>
+        component.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic);
+
     // Sets a serialized private field, as the Inspector does.
     public static void Inspector(object component, string field, object value) =>
-        component.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(component, value);
+        Field(component, field).SetValue(component, value);
 }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -22,7 +21,7 @@ public class WaypointTests
     }
 
     static List<Waypoint> Grid(GlobalWaypointList list) =>
-        (List<Waypoint>)list.GetType().GetField("waypointList", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(list);
+        (List<Waypoint>)Scene.Field(list, "waypointList").GetValue(list);
 
     static bool OnGrid(int x, int y) => x >= 1 && x <= Width && y >= 1 && y <= Height;
 
