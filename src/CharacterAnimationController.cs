@@ -10,6 +10,10 @@ public class CharacterAnimationController : MonoBehaviour
 		mAnimator = GetComponent<Animator>();
         EventsManager.OnTempoBeat += PlayAnimation;
 	}
+	void OnDestroy()
+	{
+		EventsManager.OnTempoBeat -= PlayAnimation;
+	}
     private bool animState = false;
     public void PlayAnimation()
     {

@@ -38,6 +38,10 @@ public class EventsAndAnimationTests
         Scene.Inspector(controller, "AnimationSpeed", 3.5f);
         character.SendMessage("LateUpdate");
         Assert.Equal(3.5f, animator.speed);
+
+        character.SendMessage("OnDestroy");
+        EventsManager.OnTempoBeat();
+        Assert.False(animator.GetBool("StateChange"));
     }
 
     [Theory]
