@@ -48,16 +48,13 @@ public class GlobalWaypointList : MonoBehaviour
 
     void RollXandY(out int x, out int y)
     {
-        int modX = Mathf.PerlinNoise(Random.Range(0, 1.0f), Random.Range(0, 1.0f)) < 0.50f ? -1 * Random.Range(1, 2) : 1 * Random.Range(1, 2);
-        int modY = Mathf.PerlinNoise(Random.Range(0, 1.0f), Random.Range(0, 1.0f)) < 0.50f ? -1 * Random.Range(1, 2) : 1 * Random.Range(1, 2);
-         x = modX;
-         y = modY;
+        x = Mathf.PerlinNoise(Random.Range(0, 1.0f), Random.Range(0, 1.0f)) < 0.50f ? -1 * Random.Range(1, 2) : 1 * Random.Range(1, 2);
+        y = Mathf.PerlinNoise(Random.Range(0, 1.0f), Random.Range(0, 1.0f)) < 0.50f ? -1 * Random.Range(1, 2) : 1 * Random.Range(1, 2);
     }
 
     int RollMod()
     {
-        int mod = Random.Range(1, 2) != 1 ? 1 : -1;
-        return mod;
+        return Random.Range(1, 2) != 1 ? 1 : -1;
     }
 
     void GetNextWaypoint(int x, int y, out int xx, out int yy)
