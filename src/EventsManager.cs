@@ -39,7 +39,7 @@ public class EventsManager : UnityEngine.MonoBehaviour
     public static System.Action OnTempoBeat = delegate () { return; };
     //static event for when the main theme is played
     public static System.Action OnPlayMainTheme = delegate () { return; };
-    //static event pigeon MNP
+    //static event for when the pigeon hits an NPC; passes both objects' names
     public static System.Action<string, string> OnPigeonNPCHit = delegate (string go1, string go2) { return; };
 
 
